@@ -17,7 +17,7 @@ namespace MovieSandboxLib
 
 		/// <summary>
 		/// Each map holds one cell per grid square, at index column*resolution+row. The resolution
-		/// reaches at most 32*8 = 256, so 65536 cells plus one spare slot fit.
+		/// reaches at most 32*8 = 256, so 65536 cells fit.
 		/// </summary>
 		private System.Drawing.Color[] rgb = new Color[65537];
 		private System.Drawing.Color[] zMap = new Color[65537];
@@ -161,8 +161,8 @@ namespace MovieSandboxLib
 
 		/// <summary>
 		/// Sends up to packetSize cells per tick, walking the indices downward from
-		/// resolution*resolution, and stops once the index reaches 0. At resolution 16 the first
-		/// tick sends cells 256 down to 249.
+		/// resolution*resolution-1, and stops once cell 0 is sent. At resolution 16 the first
+		/// tick sends cells 255 down to 248.
 		/// </summary>
 		private void myTick_Tick(object sender, System.EventArgs e)
 		{
@@ -178,8 +178,8 @@ namespace MovieSandboxLib
 				boxX --;
 				boxY = 0;
 				}
-				posi = boxX*resolution-boxY;
-				if(posi>0)
+				posi = boxX*resolution-boxY-1;
+				if(posi>=0)
 				{
 				sendUDP(rgb[posi].R,
 					rgb[posi].G,
@@ -198,7 +198,7 @@ namespace MovieSandboxLib
 				boxY ++;
 			};
 			// The bar counts down from its maximum of resolution*resolution.
-			progressBar1.Value = posi;
+			progressBar1.Value = Math.Max(posi, 0);
 		}
 		private void InitUdp()
 		{
@@ -235,14 +235,13 @@ namespace MovieSandboxLib
 		}
 		/// <summary>
 		/// Rules are tried in order and the first match wins. Near-black or unmatched colours give
-		/// 0. The channel bands are below 5, 63 to 69, 121 to 129 (121 to 139 for bone 4) and above
-		/// 250.
+		/// 0. The channel bands are below 5, 63 to 69, 121 to 129 and above 250.
 		/// </summary>
 		private byte determineBone(byte R, byte G, byte B)
 		{
 			if(R<5 && B<5 && G<5)return 0;
 			if(G>62 && G<70 && B <5 && R < 5) return 5;
-			if(G>120 && G<140 && B <5 && R < 5) return 4;
+			if(G>120 && G<130 && B <5 && R < 5) return 4;
 			if(G>250 && B <5 && R < 5) return 3;
 			if(G>250 && R>120 && R<130 && B <5) return 2;
 			if(B>250 && G <5 && R >120 && R<130) return 6;
@@ -306,9 +305,9 @@ namespace MovieSandboxLib
 
 		private void TracerApplication_Load(object sender, System.EventArgs e)
 		{
-			ColorMap.ImageLocation = ".\\skel_color.jpg";
-			HeightMap.ImageLocation = ".\\skel_height.jpg";		
-			BoneMap.ImageLocation = ".\\skel_bone.jpg";		
+			ColorMap.ImageLocation = "skel_color.jpg";
+			HeightMap.ImageLocation = "skel_height.jpg";		
+			BoneMap.ImageLocation = "skel_bone.jpg";		
 			}
 
 		private void resBox_TextChanged(object sender, System.EventArgs e)
@@ -478,6 +477,7 @@ namespace MovieSandboxLib
 			// 
 			// myTick
 			// 
+			this.myTick.Interval = 20;
 			this.myTick.Tick += new System.EventHandler(this.myTick_Tick);
 			// 
 			// HeightMap
