@@ -46,7 +46,9 @@ namespace Tracer.Tests
 		[Fact]
 		public void An_opened_image_shows_in_its_picture_and_is_the_one_the_next_trace_samples()
 		{
-			string path = Path.Combine(Path.GetTempPath(), "tracer-opened.bmp");
+			// In a folder of its own, where the next dialog opens: it draws few thumbnails there.
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tracer-tests")).FullName;
+			string path = Path.Combine(folder, "opened.bmp");
 			Color yellow = Color.FromArgb(255, 255, 0);
 			using (Bitmap opened = new Bitmap(256, 256))
 			{
@@ -73,7 +75,7 @@ namespace Tracer.Tests
 					Assert.Equal(yellow, ((Bitmap)t.Get<PictureBox>(name).Image).GetPixel(128, 128));
 				}
 			}
-			File.Delete(path);
+			Directory.Delete(folder, true);
 		}
 
 		[Fact]
