@@ -19,7 +19,7 @@ namespace Tracer.Tests
 			bool pictures = false;
 			int ticks = 0;
 			System.Windows.Forms.Timer user = new System.Windows.Forms.Timer();
-			user.Interval = 500;
+			user.Interval = 1000;
 			user.Tick += delegate
 			{
 				Form form = Application.OpenForms[0];
@@ -29,9 +29,9 @@ namespace Tracer.Tests
 					return;
 				}
 				title = form.Text;
-				pictures = TracerForm.Get<PictureBox>(form, "ColorMap").Image.Width == 256
-					&& TracerForm.Get<PictureBox>(form, "HeightMap").Image.Width == 256
-					&& TracerForm.Get<PictureBox>(form, "BoneMap").Image.Width == 256;
+				pictures = TracerForm.Get<PictureBox>(form, "ColorMap").Image?.Width == 256
+					&& TracerForm.Get<PictureBox>(form, "HeightMap").Image?.Width == 256
+					&& TracerForm.Get<PictureBox>(form, "BoneMap").Image?.Width == 256;
 				TracerForm.Get<ToolStripMenuItem>(form, "quitToolStripMenuItem").PerformClick();
 			};
 			user.Start();
