@@ -13,7 +13,6 @@ namespace Stubs
 		{
 			using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 41840)))
 			{
-				Console.WriteLine("listening on 127.0.0.1:41840");
 				IPEndPoint from = null;
 				for (int count = 1; ; count++)
 				{
