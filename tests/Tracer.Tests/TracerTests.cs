@@ -132,13 +132,14 @@ namespace Tracer.Tests
 				Assert.Equal(256, packets.Count);
 				for (int k = 0; k < 256; k++)
 				{
-					int cell = 255 - k;
-					Color c = color.GetPixel(cell / 16 * 16, cell % 16 * 16);
-					Color b = bone.GetPixel(cell / 16 * 16, cell % 16 * 16);
+					int column = (255 - k) / 16 * 16;
+					int row = (255 - k) % 16 * 16;
+					Color c = color.GetPixel(column, row);
+					Color b = bone.GetPixel(column, row);
 					byte[] expected =
 					{
 						(byte)(c.R + c.G + c.B > 2 ? 15 : 0), c.R, c.G, c.B,
-						depth.GetPixel(cell / 16 * 16, cell % 16 * 16).R, 15,
+						depth.GetPixel(column, row).R, 15,
 						(byte)t.Call("determineBone", b.R, b.G, b.B)
 					};
 					Assert.Equal(expected, packets[k]);
