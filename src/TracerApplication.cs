@@ -202,6 +202,8 @@ namespace MovieSandboxLib
 		}
 		private void InitUdp()
 		{
+			if(myUdp != null)
+				myUdp.Close();
 			myUdp = new Socket(AddressFamily.InterNetwork, SocketType.Dgram,ProtocolType.Udp);
 			IPAddress ip = IPAddress.Parse(ipBox.Text);  
 			ep = new IPEndPoint(ip, 41840);
@@ -268,6 +270,10 @@ namespace MovieSandboxLib
 		}
 		private void sendToMSB_Click(object sender, System.EventArgs e)
 		{
+			IPAddress parsed;
+			// InitUdp uses IPAddress.Parse, which throws on text that is no address.
+			if(!IPAddress.TryParse(ipBox.Text, out parsed))
+				return;
 			InitUdp();
 			boxY = 0;
 			// One above resolution, so the first wrap in myTick_Tick lands on boxX = resolution.
@@ -312,9 +318,10 @@ namespace MovieSandboxLib
 
 		private void resBox_TextChanged(object sender, System.EventArgs e)
 		{	//set trackbar value according to resBox and call trackBar1_Scroll
-			if(resBox.Text != "" && Convert.ToInt16(resBox.Text) <= trackBar1.Maximum && Convert.ToInt16(resBox.Text) >= trackBar1.Minimum)
+			short parsed;
+			if(short.TryParse(resBox.Text, out parsed) && parsed <= trackBar1.Maximum && parsed >= trackBar1.Minimum)
 			{
-			trackBar1.Value = Convert.ToInt16(resBox.Text);
+			trackBar1.Value = parsed;
 			// Setting Value in code raises no Scroll event, so the handler is called directly.
 			trackBar1_Scroll(sender, e);
 			}
@@ -323,21 +330,24 @@ namespace MovieSandboxLib
 		private void tickRateBox_TextChanged(object sender, System.EventArgs e)
 		{
 			// Timer.Interval rejects zero and negatives, hence the positive check.
-			if(tickRateBox.Text != "" && Convert.ToInt16(tickRateBox.Text) > 0)
-			myTick.Interval = Convert.ToInt16(tickRateBox.Text);
+			short parsed;
+			if(short.TryParse(tickRateBox.Text, out parsed) && parsed > 0)
+			myTick.Interval = parsed;
 		}
 
 		private void packetBox_TextChanged(object sender, System.EventArgs e)
 		{
 			// Zero would send nothing per tick, and the walk would never end.
-			if(packetBox.Text != "" && Convert.ToInt16(packetBox.Text) > 0)
-			packetSize = Convert.ToInt16(packetBox.Text);
+			short parsed;
+			if(short.TryParse(packetBox.Text, out parsed) && parsed > 0)
+			packetSize = parsed;
 		}
 
 		private void blackLevelBox_TextChanged(object sender, System.EventArgs e)
 		{
-			if(blackLevelBox.Text != "" && Convert.ToInt16(blackLevelBox.Text) > 0)
-			minBlackLevel = Convert.ToInt16(blackLevelBox.Text);
+			short parsed;
+			if(short.TryParse(blackLevelBox.Text, out parsed) && parsed > 0)
+			minBlackLevel = parsed;
 		}
 
 		private void ipBox_TextChanged(object sender, System.EventArgs e)
@@ -360,6 +370,10 @@ namespace MovieSandboxLib
 				if (components != null) 
 				{
 					components.Dispose();
+				}
+				if (myUdp != null)
+				{
+					myUdp.Close();
 				}
 			}
 			base.Dispose( disposing );

@@ -97,8 +97,9 @@ namespace Tracer.Tests
 				}
 				Assert.True(t.Get<Button>("SendToMSBBtn").Enabled);
 
-				// Empty text and a value above the track bar's maximum are ignored.
+				// Empty text, a word and a value above the track bar's maximum are ignored.
 				resBox.Text = "";
+				resBox.Text = "a";
 				resBox.Text = "40";
 				Assert.Equal(16, t.Get<int>("resolution"));
 				Assert.Equal(2, t.Get<TrackBar>("trackBar1").Value);
@@ -160,6 +161,7 @@ namespace Tracer.Tests
 				{
 					t.Get<TextBox>(box).Text = "";
 					t.Get<TextBox>(box).Text = "0";
+					t.Get<TextBox>(box).Text = "x";
 				}
 				Assert.Equal(20, tick.Interval);
 				Assert.Equal(8, t.Get<int>("packetSize"));
@@ -169,6 +171,9 @@ namespace Tracer.Tests
 
 				t.Get<TextBox>("ipBox").Text = "127.0.";
 				Assert.Null(t.Get<IPEndPoint>("ep"));
+				t.Get<TextBox>("resBox").Text = "2";
+				t.Get<Button>("SendToMSBBtn").PerformClick();
+				Assert.False(tick.Enabled);
 				t.Get<TextBox>("ipBox").Text = "127.0.0.1";
 				Assert.Equal(new IPEndPoint(IPAddress.Loopback, 41840), t.Get<IPEndPoint>("ep"));
 
