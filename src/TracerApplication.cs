@@ -121,8 +121,8 @@ namespace MovieSandboxLib
 				Bitmap bm = new Bitmap(BoneMap.ImageLocation);
 
 				int x,y;
-				int width = im.Height;
-				int height = im.Width;
+				int height = im.Height;
+				int width = im.Width;
 				boxY = Height/resolution;
 				for (y=0; y<resolution; y++)
 				{
@@ -130,9 +130,9 @@ namespace MovieSandboxLib
 					{
 						// GetPixel takes the column first, so y walks columns. With 256-pixel
 						// images and resolution 64, cell y=3, x=5 samples column 12, row 20.
-						rgb[y*resolution+x] = im.GetPixel(y*height/resolution,x*width/resolution);
-						zMap[y*resolution+x] = zm.GetPixel(y*height/resolution,x*width/resolution);
-						bMap[y*resolution+x] = bm.GetPixel(y*height/resolution,x*width/resolution);
+						rgb[y*resolution+x] = im.GetPixel(y*width/resolution,x*height/resolution);
+						zMap[y*resolution+x] = zm.GetPixel(y*width/resolution,x*height/resolution);
+						bMap[y*resolution+x] = bm.GetPixel(y*width/resolution,x*height/resolution);
 					}
 				}
 			
