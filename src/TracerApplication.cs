@@ -208,7 +208,7 @@ namespace MovieSandboxLib
 			IPAddress ip = IPAddress.Parse(ipBox.Text);  
 			ep = new IPEndPoint(ip, 41840);
 		}			
-		private void sendUDP(byte R, byte G, byte B, byte A, byte BoneR, byte BoneG, byte BoneB)
+		private void sendUDP(byte R, byte G, byte B, byte Depth, byte BoneR, byte BoneG, byte BoneB)
 		{
 			// Seven bytes: flag, R, G, B, depth (the red channel of the depth map), resolution-1
 			// and bone number. resolution-1 is at most 255, so it fits in a byte.
@@ -229,7 +229,7 @@ namespace MovieSandboxLib
 			buf[1] = R;
 			buf[2] = G;
 			buf[3] = B;
-			buf[4] = A;
+			buf[4] = Depth;
 			buf[5] = (byte)(resolution-1);
 			buf[6] = determineBone(BoneR, BoneG, BoneB);
 
