@@ -181,7 +181,6 @@ namespace Tracer.Tests
 				// and the legs, and below the skin's.
 				t.Get<TextBox>("packetBox").Text = "256";
 				t.Get<TextBox>("blackLevelBox").Text = "300";
-				t.Get<TextBox>("resBox").Text = "2";
 				t.Get<Button>("SendToMSBBtn").PerformClick();
 				tick.Stop();
 				t.Call("myTick_Tick", tick, EventArgs.Empty);
